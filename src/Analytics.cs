@@ -292,43 +292,92 @@ public class Analytics
 
     public static void LogUnlockAircraft(int aircraftID)
     {
-
+        if (!Singleton<SpaceXServices>.Instance.firebaseInitialized)
+        {
+            return;
+        }
+        FirebaseAnalytics.LogEvent(UNLOCK_AIRCRAFT, new Parameter("aircraftID", aircraftID));
     }
 
     public static void LogUpAircraft(int aircraftID, int level)
     {
+        if (!Singleton<SpaceXServices>.Instance.firebaseInitialized)
+        {
+            return;
+        }
+        FirebaseAnalytics.LogEvent(UP_AIRCRAFT, new Parameter[] { new Parameter("aircraftID", aircraftID), new Parameter("level", level) });
     }
 
     public static void LogUpSkillAircraft(int aircraftID, int level)
     {
+        if (!Singleton<SpaceXServices>.Instance.firebaseInitialized)
+        {
+            return;
+        }
+        FirebaseAnalytics.LogEvent(UP_SKILL_AIRCRAFT, new Parameter[] { new Parameter("aircraftID", aircraftID), new Parameter("level", level) });
     }
 
     public static void LogUnlockAE(int aeID)
     {
+        if (!Singleton<SpaceXServices>.Instance.firebaseInitialized)
+        {
+            return;
+        }
+        FirebaseAnalytics.LogEvent(UNLOCK_AE, new Parameter("aeID", aeID));
     }
 
     public static void LogUpAE(int aeID, int level)
     {
+        if (!Singleton<SpaceXServices>.Instance.firebaseInitialized)
+        {
+            return;
+        }
+        FirebaseAnalytics.LogEvent(UP_AE, new Parameter[] { new Parameter("aeID", aeID), new Parameter("level", level) });
     }
 
     public static void LogUnlockSE(int seID)
     {
+        if (!Singleton<SpaceXServices>.Instance.firebaseInitialized)
+        {
+            return;
+        }
+        FirebaseAnalytics.LogEvent(UNLOCK_SE, new Parameter("seID", seID));
     }
 
     public static void LogUpSE(int seID, int level)
     {
+        if (!Singleton<SpaceXServices>.Instance.firebaseInitialized)
+        {
+            return;
+        }
+        FirebaseAnalytics.LogEvent(UP_SE, new Parameter[] { new Parameter("seID", seID), new Parameter("level", level) });
     }
 
     public static void LogUnlockSatellite(int satelliteID)
     {
+        if (!Singleton<SpaceXServices>.Instance.firebaseInitialized)
+        {
+            return;
+        }
+        FirebaseAnalytics.LogEvent(UNLOCK_SATELLITE, new Parameter("satelliteID", satelliteID));
     }
 
     public static void LogUpSatellite(int satelliteID, int level)
     {
+        if (!Singleton<SpaceXServices>.Instance.firebaseInitialized)
+        {
+            return;
+        }
+        FirebaseAnalytics.LogEvent(UP_SATELLITE, new Parameter[] { new Parameter("satelliteID", satelliteID), new Parameter("level", level) });
     }
 
     public static void LogUpSkillSatellite(int satelliteID, int level)
     {
+        if (!Singleton<SpaceXServices>.Instance.firebaseInitialized)
+        {
+            return;
+        }
+        FirebaseAnalytics.LogEvent(UP_SKILL_SATELLITE, new Parameter[] { new Parameter("satelliteID", satelliteID), new Parameter("level", level) });
     }
     #endregion
     #region Video
@@ -350,6 +399,11 @@ public class Analytics
 
     public static void LogQuest()
     {
+        if (!Singleton<SpaceXServices>.Instance.firebaseInitialized)
+        {
+            return;
+        }
+        FirebaseAnalytics.LogEvent(DAILY_QUEST);
     }
 
     public static void LogOpenTreasureOneRareByVideo()
@@ -385,7 +439,7 @@ public class Analytics
         {
             return;
         }
-        FirebaseAnalytics.LogEvent(TREASURE_RARE + "1_video");
+        FirebaseAnalytics.LogEvent(TREASURE_EPIC + "1_video");
     }
 
     public static void LogOpenTreasureOneEpicByDiamond()
@@ -394,7 +448,7 @@ public class Analytics
         {
             return;
         }
-        FirebaseAnalytics.LogEvent(TREASURE_RARE + "1_coin");
+        FirebaseAnalytics.LogEvent(TREASURE_EPIC + "1_diamond");
     }
 
     public static void LogOpenTreasureTenEpicByDiamond()
@@ -404,7 +458,7 @@ public class Analytics
             return;
         }
 
-        FirebaseAnalytics.LogEvent(TREASURE_RARE + "10");
+        FirebaseAnalytics.LogEvent(TREASURE_EPIC + "10");
     }
     #endregion
     #region Credit
@@ -809,7 +863,7 @@ public class Analytics
                 // Facebook receives a value of 1 and the package name as a parameter.
                 FB.LogAppEvent("fb_mobile_click_cross_promotion", 1, facebookLogEventParams);
             }
-            FirebaseAnalytics.LogEvent("mobile_click_cross_promotion", "package_name", 1);
+            FirebaseAnalytics.LogEvent("mobile_click_cross_promotion", "package_name", package_name);
         };
     }
 
