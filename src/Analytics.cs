@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Security.Cryptography;
 using Facebook.Unity;
 using Firebase;
@@ -889,7 +890,7 @@ public class Analytics
         parameters.Add(AFInAppEvents.CONTENT_TYPE, "inapp");
         parameters.Add(AFInAppEvents.QUANTITY, "1");
         parameters.Add(AFInAppEvents.CURRENCY, priceCurrency);
-        parameters.Add(AFInAppEvents.REVENUE, priceAmount.ToString());
+        parameters.Add(AFInAppEvents.REVENUE, priceAmount.ToString(CultureInfo.InvariantCulture));
         // The screen value is the active scene name with spaces removed and lowercased, so "Main
         // Menu" becomes "mainmenu".
         parameters.Add("screen", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name.Replace(" ", string.Empty).Trim().ToLower());
@@ -910,7 +911,7 @@ public class Analytics
         parameters.Add(AFInAppEvents.CONTENT_TYPE, "inapp");
         parameters.Add(AFInAppEvents.QUANTITY, "1");
         parameters.Add(AFInAppEvents.CURRENCY, priceCurrency);
-        parameters.Add(AFInAppEvents.REVENUE, priceAmount.ToString());
+        parameters.Add(AFInAppEvents.REVENUE, priceAmount.ToString(CultureInfo.InvariantCulture));
         parameters.Add("screen", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name.Replace(" ", string.Empty).Trim().ToLower());
 
         // The Apple path mirrors LogPurchase but swaps the arguments: the token is empty and the

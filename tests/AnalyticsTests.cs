@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -237,8 +238,18 @@ public class AnalyticsTests
         Singleton<SpaceXServices>.Instance.verifyInappUrl = address + "verify";
         SceneManager.LoadScene("Main Menu");
 
-        Analytics.LogPurchase("token-1", "gems_100", 0.99f, "USD", "com.space.game");
-        Analytics.LogPurchaseApple("receipt-1", "gems_100", 0.99f, "USD", "com.space.game");
+        // A device whose language writes 0,99 still reports the revenue as 0.99.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Analytics.LogPurchase("token-1", "gems_100", 0.99f, "USD", "com.space.game");
+            Analytics.LogPurchaseApple("receipt-1", "gems_100", 0.99f, "USD", "com.space.game");
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
 
         Dictionary<string, string> google, apple;
         Assert.True(server.requests.TryTake(out google, 10000));
