@@ -272,7 +272,7 @@ public class Analytics
                 FB.LogAppEvent(LEVEL_WIN + listMode[mode] + level);
             }
             SendEventAppsflyer(LEVEL_WIN + listMode[mode] + level);
-        };
+        }
     }
     public static void LogEndGameLose(int level, int mode)
     {
@@ -638,7 +638,7 @@ public class Analytics
             parameters.Add(AFInAppEvents.QUANTITY, "1");
             parameters.Add("a_rocket", "1");
             AppsFlyer.trackRichEvent("video_reward", parameters);
-        };
+        }
     }
 
     /// <summary>
@@ -865,7 +865,7 @@ public class Analytics
                 FB.LogAppEvent("fb_mobile_click_cross_promotion", 1, facebookLogEventParams);
             }
             FirebaseAnalytics.LogEvent("mobile_click_cross_promotion", "package_name", package_name);
-        };
+        }
     }
 
     public static void LogRate()
