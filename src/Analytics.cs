@@ -931,7 +931,7 @@ public class Analytics
             {
                 // Facebook takes the amount as a float value-to-sum rather than as a named
                 // parameter.
-                FB.LogAppEvent("spent_coin_" + storeItem.Replace(" ", "_"), (float)value);
+                FB.LogAppEvent("spent_coin_" + storeItem.Replace(" ", "_"), value);
             }
         }
     }
@@ -944,7 +944,7 @@ public class Analytics
             FirebaseAnalytics.LogEvent("earn_coin_" + storeItem.Replace(" ", "_"), storeItem.Replace(" ", "_"), value);
             if (FB.IsInitialized)
             {
-                FB.LogAppEvent("earn_coin_" + storeItem.Replace(" ", "_"), (float)value);
+                FB.LogAppEvent("earn_coin_" + storeItem.Replace(" ", "_"), value);
             }
         }
     }
