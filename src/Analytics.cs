@@ -181,8 +181,6 @@ public class Analytics
         // The product value comes from the enum's ToString, so renaming an enum member changes the
         // reported value.
         string typeProduct = data.type.ToString();
-        int price = data.price;
-        int quantity = data.quantity;
 
         // Any currency not listed here is reported as "none".
         switch (data.typeMoney)
@@ -202,8 +200,8 @@ public class Analytics
 
         Parameter ParameterTypeMoney = new Parameter("type", typeMoney);
         Parameter ParameterTypeProduct = new Parameter("product", typeProduct);
-        Parameter ParameterPrice = new Parameter("price", price);
-        Parameter ParameterQuantity = new Parameter("quantity", quantity);
+        Parameter ParameterPrice = new Parameter("price", data.price);
+        Parameter ParameterQuantity = new Parameter("quantity", data.quantity);
 
         FirebaseAnalytics.LogEvent(BUY_SHOP, new Parameter[]{ParameterTypeMoney, ParameterTypeProduct, ParameterPrice, ParameterQuantity });
     }
