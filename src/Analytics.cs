@@ -236,7 +236,7 @@ public class Analytics
         }
         FirebaseAnalytics.LogEvent(SHOW_POPUP_SALE_GAMEOVER);
     }
-    #region Council
+    #region AppsFlyer
     /// <summary>
     /// Sends an AppsFlyer rich event under the given name, always with quantity "1" and "a_rocket"
     /// "1".
