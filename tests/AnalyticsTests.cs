@@ -40,7 +40,7 @@ public class AnalyticsTests
     }
 
     [Fact]
-    public void J0_StartInitializesFacebookAndFirebase()
+    public void StartInitializesFacebookAndFirebase()
     {
         Singleton<SpaceXServices>.Instance.firebaseInitialized = false;
         string[] sent = Sent(() => Singleton<SpaceXServices>.Instance.Init().Wait());
@@ -50,13 +50,13 @@ public class AnalyticsTests
     }
 
     [Fact]
-    public void J1_UserProperty()
+    public void UserProperty()
     {
         Assert.Equal(new[] { "Firebase: user property vip=3" }, Sent(() => Analytics.SetUserProperty("vip", "3")));
     }
 
     [Fact]
-    public void J2_LevelResultReachesAllThreeServices()
+    public void LevelResultReachesAllThreeServices()
     {
         Assert.Equal(new[] {
             "Firebase: level_win_normal_12", "Facebook: level_win_normal_12", "AppsFlyer: level_win_normal_12 af_quantity=1 a_rocket=1",
@@ -65,7 +65,7 @@ public class AnalyticsTests
     }
 
     [Fact]
-    public void J3_CoinShop()
+    public void CoinShop()
     {
         ElementShopCoinConfig gear = new ElementShopCoinConfig { type = SkyForce.TypeItem.Gear, price = 100, quantity = 1, typeMoney = SkyForce.TypeMoney.Coin };
         Assert.Equal(new[] { "Firebase: buy_shop type=coin product=Gear price=100 quantity=1", "Firebase: reset_shop type=diamond" },
@@ -73,7 +73,7 @@ public class AnalyticsTests
     }
 
     [Fact]
-    public void J4_Popups()
+    public void Popups()
     {
         Assert.Equal(new[] { "Firebase: show_hotgirl", "Firebase: watch_hotgirl", "Firebase: Test_boy", "Firebase: sale_gameover" }, Sent(() =>
         {
@@ -85,7 +85,7 @@ public class AnalyticsTests
     }
 
     [Fact]
-    public void J5_Respawn()
+    public void Respawn()
     {
         Assert.Equal(new[] {
             "Firebase: respawn_video", "Facebook: respawn_video", "Firebase: respawn_hearth", "Facebook: respawn_hearth", "Firebase: respawn_coin", "Facebook: respawn_coin",
@@ -93,7 +93,7 @@ public class AnalyticsTests
     }
 
     [Fact]
-    public void J6_RareAndEpicTreasureApart()
+    public void RareAndEpicTreasureApart()
     {
         Assert.Equal(new[] {
             "Firebase: treasure_rare1_video", "Firebase: treasure_rare1_coin", "Firebase: treasure_rare10",
@@ -110,7 +110,7 @@ public class AnalyticsTests
     }
 
     [Fact]
-    public void J7_Currency()
+    public void Currency()
     {
         Assert.Equal(new[] {
             "Firebase: collect_coin_shop coin=100", "Firebase: collect_diamond_shop diamond=5", "Firebase: spent_coin_shop coin=20", "Firebase: spent_damond_shop diamond=2",
@@ -127,45 +127,45 @@ public class AnalyticsTests
     }
 
     [Fact]
-    public void J8_Daily()
+    public void Daily()
     {
         Assert.Equal(new[] { "Firebase: daily_login day=2", "Firebase: daily_login day=3" }, Sent(() => { Analytics.LogDailyGift(2); Analytics.LogDailyLogin(3); }));
     }
 
     [Fact]
-    public void J9_Tutorial()
+    public void Tutorial()
     {
         Assert.Equal(new[] { "Firebase: tutorial_done_intro" }, Sent(() => Analytics.LogTutorial("intro")));
     }
 
     [Fact]
-    public void J10_HalloweenEvent()
+    public void HalloweenEvent()
     {
         Assert.Equal(new[] { "Firebase: exchangeHalloween type=pumpkin", "Firebase: playHalloween shipType=2 levelShip=5" },
             Sent(() => { Analytics.LogExchangeHalloween("pumpkin"); Analytics.LogPlayHalloween(2, 5); }));
     }
 
     [Fact]
-    public void J11_PvP()
+    public void PvP()
     {
         Assert.Equal(new[] { "Firebase: play_pvp", "Firebase: play_pvp_1vs3", "Firebase: play_pvp_war" },
             Sent(() => { Analytics.LogPlayPvP_1vs1(); Analytics.LogPlayPvP_1vs3(); Analytics.LogPlayPvP_War(); }));
     }
 
     [Fact]
-    public void J12_Campaign()
+    public void Campaign()
     {
         Assert.Equal(new[] { "Firebase: play_campaign_Heroic level=12 shipType=2 levelShip=5" }, Sent(() => Analytics.LogPlayCampaign(2, 12, 2, 5)));
     }
 
     [Fact]
-    public void J13_VideoClick()
+    public void VideoClick()
     {
         Assert.Equal(new[] { "Firebase: click_video src=gear", "AppsFlyer: video_reward af_quantity=1 a_rocket=1" }, Sent(() => Analytics.LogClickVideo(Analytics.video_gear)));
     }
 
     [Fact]
-    public void J14_ShipsAndItems()
+    public void ShipsAndItems()
     {
         Assert.Equal(new[] {
             "Firebase: buy_ship5", "Facebook: buy_ship_5", "Firebase: buy_item_7", "Facebook: buy_item__7", "Firebase: upgrade_ship_7", "Facebook: upgrade_ship__7",
@@ -173,7 +173,7 @@ public class AnalyticsTests
     }
 
     [Fact]
-    public void J15_ModePlayed()
+    public void ModePlayed()
     {
         string[] sent = Sent(() =>
         {
@@ -194,21 +194,21 @@ public class AnalyticsTests
     }
 
     [Fact]
-    public void J16_AppOpenAndScreen()
+    public void AppOpenAndScreen()
     {
         Assert.Equal(new[] { "Firebase: app_open", "Firebase: current screen Main Menu class=Main Menu" },
             Sent(() => { Analytics.LogAppOpen(); Analytics.LogSceneName("Main Menu"); }));
     }
 
     [Fact]
-    public void J17_CrossPromotionCarriesThePackageName()
+    public void CrossPromotionCarriesThePackageName()
     {
         Assert.Equal(new[] { "Facebook: fb_mobile_click_cross_promotion value=1 package_name=com.other.game", "Firebase: mobile_click_cross_promotion package_name=com.other.game" },
             Sent(() => Analytics.LogClickCrossPromotion("com.other.game")));
     }
 
     [Fact]
-    public void J18_Engagement()
+    public void Engagement()
     {
         string[] sent = Sent(() =>
         {
@@ -228,7 +228,7 @@ public class AnalyticsTests
     }
 
     [Fact]
-    public void J19_PurchasesGoToTheVerificationServer()
+    public void PurchasesGoToTheVerificationServer()
     {
         TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
@@ -268,21 +268,21 @@ public class AnalyticsTests
     }
 
     [Fact]
-    public void J20_HackedBuildReportsTheUsername()
+    public void HackedBuildReportsTheUsername()
     {
         Singleton<GameManager>.Instance.profileUser.username = "pilot7";
         Assert.Equal(new[] { "Firebase: Hack_CustomAPK id=pilot7" }, Sent(() => Analytics.LogHack()));
     }
 
     [Fact]
-    public void J21_Progress()
+    public void Progress()
     {
         Assert.Equal(new[] { "Firebase: unlock_aircraft aircraftID=4", "Firebase: up_satellite satelliteID=2 level=6" },
             Sent(() => { Analytics.LogUnlockAircraft(4); Analytics.LogUpSatellite(2, 6); }));
     }
 
     [Fact]
-    public void J22_Quest()
+    public void Quest()
     {
         Assert.Equal(new[] { "Firebase: daily_quest" }, Sent(() => Analytics.LogQuest()));
     }
